@@ -9,12 +9,13 @@ namespace Shortest_path
     {
         /// <summary>
         /// Runs successive shortest paths. Each round finds the cheapest residual path and pushes
-        /// as much flow as it can carry until the source excess reaches 0.
+        /// as much flow as the path can carry, but never more than the source excess, until that
+        /// excess reaches 0.
         /// </summary>
         public void SSP(Vertex start, Vertex slut, List<Edge> edges, List<Vertex> vertices, int flow)
         {
             //Skriver detaljeret information til fil
-            using (StreamWriter file = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + "\\SSP-information.txt"))
+            using (StreamWriter file = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + "SSP-information.txt"))
             {
                 //Initialisere alle pi-værdier til 0
                 file.WriteLine("Alle pi-værdier sættes til 0:");
@@ -80,8 +81,8 @@ namespace Shortest_path
                     //kører dijkstra som normalt for at finde stien fra start til slut
                     Dijkstra(start, slut, grapf, vertices, path);
 
-                    //Sender den mulige kapacitet igennem stien
-                    iteration = path.Kapacitet;
+                    //Sender den mulige kapacitet igennem stien, dog højst det der mangler
+                    iteration = Math.Min(path.Kapacitet, start.e);
                     foreach (Edge l in path.Kanter)
                     {
                         //Hvis den originale edges indeholder kanten, lægges flowet til kanten og kapaciteten til den modsatrettede kant
@@ -116,8 +117,8 @@ namespace Shortest_path
                 FlowPath(start, slut, edges, vertices, pathe);
                 foreach(Path x in pathe)
                 {
-                    Console.WriteLine(x.ToString() + " med " + x.Kanter.Min(y => y.flow) + " enheder flow.");
-                    file.WriteLine(x.ToString() + " med " + x.Kanter.Min(y => y.flow) + " enheder flow.");
+                    Console.WriteLine(x.ToString() + " med " + x.Flow + " enheder flow.");
+                    file.WriteLine(x.ToString() + " med " + x.Flow + " enheder flow.");
                 }
             }
         }
@@ -215,6 +216,7 @@ namespace Shortest_path
 
                 //Finder den laveste flow i patik og trækker den fra alle edges i patik.
                 int i = patik.Kanter.Min(x => x.tjekflow);
+                patik.Flow = i;
                 foreach(Edge x in patik.Kanter)
                 {
                     x.tjekflow -= i;

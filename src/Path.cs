@@ -7,6 +7,8 @@ namespace Shortest_path
     public class Path 
     {
         public List<Edge> Kanter = new List<Edge>();
+        //Hvor meget flow FlowPath sender gennem pathen.
+        public int Flow;
         
         //Længde er summen af vægtene på kanterne.
         public int Længde

@@ -22,7 +22,7 @@ namespace Shortest_path
             //Læser fil igennem for at initialisere Vertex og Edge lister
             string text;
             StreamReader file =
-                new StreamReader(AppDomain.CurrentDomain.BaseDirectory + "\\Liste.txt");
+                new StreamReader(AppDomain.CurrentDomain.BaseDirectory + "Liste.txt");
             while ((text = file.ReadLine()) != null)
             {
                 //Split linjen, initialiserer vertices hvis linjen begynder med "Vertex",
