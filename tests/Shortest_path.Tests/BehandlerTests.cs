@@ -9,8 +9,8 @@ namespace Shortest_path
     // Alle tests ligger i én klasse, så de ikke kører samtidig: de skriver Liste.txt og SSP-information.txt ved siden af programmet.
     public class BehandlerTests
     {
-        //Skriver Liste.txt ved siden af programmet, kører Main og returnerer konsollens tekst
-        static string Kør(params string[] linjer)
+        //Skriver Liste.txt ved siden af programmet, kører Main og returnerer slutlinjerne "XY har f/c"
+        static IEnumerable<string> Kør(params string[] linjer)
         {
             File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "Liste.txt", linjer);
             TextWriter ud = Console.Out;
@@ -27,7 +27,7 @@ namespace Shortest_path
                 Console.SetOut(ud);
                 Console.SetIn(ind);
             }
-            return tekst.ToString();
+            return tekst.ToString().Split('\n').Select(x => x.TrimEnd()).Where(x => x.Contains(" har "));
         }
 
         static string[] Log()
@@ -43,9 +43,9 @@ namespace Shortest_path
         [Fact]
         public void HeleKørslenSenderPræcistDetØnskedeFlowBilligst()
         {
-            string ud = Kør(Netværk.Append("ST,S,T,5").ToArray());
+            var ud = Kør(Netværk.Append("ST,S,T,5").ToArray());
 
-            Assert.Equal(Resultat, ud.Split('\n').Select(x => x.TrimEnd()).Where(x => x.Contains(" har ")));
+            Assert.Equal(Resultat, ud);
             Assert.Equal(new[] {
                 "Sender 2 enheder flow gennem Path = (S,B,T).",
                 "Sender 2 enheder flow gennem Path = (S,A,B,T).",
@@ -55,9 +55,9 @@ namespace Shortest_path
         [Fact]
         public void AndenForespørgselsFlowLæggesOvenPåDenFørste()
         {
-            string ud = Kør(Netværk.Append("ST,S,T,2").Append("ST,S,T,3").ToArray());
+            var ud = Kør(Netværk.Append("ST,S,T,2").Append("ST,S,T,3").ToArray());
 
-            Assert.Equal(Resultat, ud.Split('\n').Select(x => x.TrimEnd()).Where(x => x.Contains(" har ")));
+            Assert.Equal(Resultat, ud);
             Assert.Contains("Vi vil have 3 enheder flow igennem.", Log());
         }
 
@@ -65,11 +65,10 @@ namespace Shortest_path
         public void FlowSendesTilbageGennemEnModsatrettetKant()
         {
             // Den billigste første path (S,A,B,T) skal delvist fortrydes for at få 2 enheder igennem.
-            string ud = Kør("Vertex,S", "Vertex,A", "Vertex,B", "Vertex,T", "Edge,S,A,1,1", "Edge,A,T,1,5",
+            var ud = Kør("Vertex,S", "Vertex,A", "Vertex,B", "Vertex,T", "Edge,S,A,1,1", "Edge,A,T,1,5",
                 "Edge,A,B,1,1", "Edge,B,T,1,1", "Edge,S,B,1,5", "ST,S,T,2");
 
-            Assert.Equal(new[] { "SA har 1/1", "AT har 1/1", "AB har 0/1", "BT har 1/1", "SB har 1/1" },
-                ud.Split('\n').Select(x => x.TrimEnd()).Where(x => x.Contains(" har ")));
+            Assert.Equal(new[] { "SA har 1/1", "AT har 1/1", "AB har 0/1", "BT har 1/1", "SB har 1/1" }, ud);
             Assert.Contains("Sender 1 enheder flow gennem Path = (S,B,A,T).", Log());
         }
 
