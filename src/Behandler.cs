@@ -17,13 +17,12 @@ namespace Shortest_path
             //Skriver detaljeret information til fil
             using (StreamWriter file = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + "SSP-information.txt"))
             {
-                //Initialisere alle pi-værdier til 0
-                file.WriteLine("Alle pi-værdier sættes til 0:");
-                // Both pi and e are reset to 0, so old potentials from an earlier request are not
-                // reused.
+                //Pi-værdierne beholdes fra tidligere forespørgsler (0 ved den første), så de passer til kanternes vægte
+                file.WriteLine("Pi-værdierne fra tidligere forespørgsler beholdes:");
+                // Only e is reset to 0. pi is kept, because the arcs' working costs are the reduced
+                // costs for those potentials.
                 foreach (Vertex x in vertices)
                 {
-                    x.pi = 0;
                     x.e = 0;
                     file.WriteLine("Pi(" + x.navn + ") = " + x.pi);
                 }
@@ -39,6 +38,8 @@ namespace Shortest_path
                     grapf.Add(x);
                     //Ny edge med modsat rettet pil og vægt.
                     grapf.Add(new Edge(x.slut , x.start, x.flow, -x.startvægt));
+                    //Den modsatrettede kants reducerede vægt er minus kantens
+                    grapf.Last().vægt = -x.vægt;
                 }
 
                 Path path = new Path();
@@ -53,8 +54,8 @@ namespace Shortest_path
                     //Kører Dijkstra og opdaterer Pi
                     foreach (Vertex x in vertices)
                     {
-                        // Dijkstra is run once per node to get that node's distance. If a node
-                        // cannot be reached, the search throws.
+                        // Dijkstra is run once per node to get that node's distance. A node that
+                        // cannot be reached gets the largest distance of the nodes that can.
                         x.pi = x.pi - Dijkstra(start, x, grapf, vertices, path);
                         Console.Write("Pi(" + x.navn + ") = " + x.pi + "; ");
                         file.WriteLine("Pi(" + x.navn + ") = " + x.pi);
@@ -89,15 +90,14 @@ namespace Shortest_path
                         if (edges.Contains(l))
                         {
                             l.flow = l.flow + iteration;
-                            // First() finds the matching arc by its endpoints, so if there are
-                            // parallel arcs, the first one in the list takes the change.
-                            grapf.Where(x => x.start == l.slut && x.slut == l.start).First().kapacitet += iteration;
+                            // The arc's own reverse arc stands right after it in grapf.
+                            grapf[grapf.IndexOf(l) + 1].kapacitet += iteration;
                         }
                         //Ellers trækkes der fra kantens kapacitet og fra den modsatrettede kants flow
                         else
                         {
                             l.kapacitet = l.kapacitet - iteration;
-                            grapf.Where(x => x.start == l.slut && x.slut == l.start).First().flow -= iteration;
+                            grapf[grapf.IndexOf(l) - 1].flow -= iteration;
                         }
                     }
 
@@ -168,9 +168,16 @@ namespace Shortest_path
                 }
 
                 //Sætter det næste punkt som en der ikke er i Sets og har mindst vægt
-                S.Add(vertices.Where(x =>
+                Vertex næste = vertices.Where(x =>
                     !S.Contains(x) &&
-                    x.label != -1).OrderBy(x => x.label).First());
+                    x.label != -1).OrderBy(x => x.label).FirstOrDefault();
+                //Kan slut ikke nås, får den den største label blandt de nåede punkter
+                if (næste == null)
+                {
+                    slut.label = S.Max(x => x.label);
+                    break;
+                }
+                S.Add(næste);
 
 
             }
@@ -179,9 +186,9 @@ namespace Shortest_path
             //Forvandler vertex til edge i path og retunerer minimumsvægten
             for (int i = 0; i < slut.paths.Count - 1; i++)
             {
-                // The chain of nodes is turned back into arcs by taking the first arc that matches
-                // each pair of nodes.
-                path.Kanter.Add(edges.Where(x => x.start == slut.paths.ElementAt(i) && x.slut == slut.paths.ElementAt(i+1)).First());
+                // The chain of nodes is turned back into arcs by taking the cheapest arc with spare
+                // room between each pair of nodes, as Dijkstra did.
+                path.Kanter.Add(edges.Where(x => x.start == slut.paths.ElementAt(i) && x.slut == slut.paths.ElementAt(i+1) && x.kapacitet - x.flow != 0).OrderBy(x => x.vægt).First());
             }
             return slut.label;
             
@@ -203,8 +210,8 @@ namespace Shortest_path
                 List<Vertex> S = new List<Vertex>();
                 S.Add(start);
 
-                //Kører indtil den finder slutten
-                while (!S.Contains(slut))
+                //Kører indtil den finder slutten, eller et punkt uden mere flow ud (slutningen af en anden forespørgsel)
+                while (!S.Contains(slut) && edges.Any(x => x.tjekflow != 0 && x.start == S.Last()))
                 {
                     //Tilføjer kanten med større flow end 0 og hvis sidste punkt i listen er dens start til patiks liste
                     patik.Kanter.Add(edges.Where(x => x.tjekflow != 0 && x.start == S.Last()).First());

@@ -59,6 +59,19 @@ namespace Shortest_path
 
             Assert.Equal(Resultat, ud);
             Assert.Contains("Vi vil have 3 enheder flow igennem.", Log());
+
+            // Den anden forespørgsel skal bruge pi-værdierne fra den første: A,S,B koster 3, A,B koster 4.
+            Assert.Equal(new[] { "AB har 0/3", "SB har 3/3", "AS har 1/1" },
+                Kør("Vertex,S", "Vertex,A", "Vertex,B", "Edge,A,B,3,4", "Edge,S,B,3,1", "Edge,A,S,1,2", "ST,S,B,2", "ST,A,B,1"));
+            // Den modsatrettede kant S,A skal have sin reducerede vægt, så flowet på A,S fortrydes.
+            Assert.Equal(new[] { "BA har 1/3", "AS har 0/1", "BS har 1/1" },
+                Kør("Vertex,S", "Vertex,A", "Vertex,B", "Edge,B,A,3,4", "Edge,A,S,1,1", "Edge,B,S,1,4", "ST,B,S,2", "ST,S,A,1"));
+
+            // Flowet fra en forespørgsel med et andet slutpunkt bliver også til en path.
+            Assert.Equal(new[] { "ST har 1/1", "SA har 1/1" },
+                Kør("Vertex,S", "Vertex,A", "Vertex,T", "Edge,S,T,1,1", "Edge,S,A,1,1", "ST,S,T,1", "ST,S,A,1"));
+            Assert.Equal(new[] { "Path = (S,T) med 1 enheder flow.", "Path = (S,A) med 1 enheder flow." },
+                Log().Where(x => x.StartsWith("Path")));
         }
 
         [Fact]
@@ -70,6 +83,9 @@ namespace Shortest_path
 
             Assert.Equal(new[] { "SA har 1/1", "AT har 1/1", "AB har 0/1", "BT har 1/1", "SB har 1/1" }, ud);
             Assert.Contains("Sender 1 enheder flow gennem Path = (S,B,A,T).", Log());
+
+            // En original kant i modsat retning er ikke kantens modsatrettede kant.
+            Assert.Equal(new[] { "TS har 0/1", "ST har 2/2" }, Kør("Vertex,S", "Vertex,T", "Edge,T,S,1,1", "Edge,S,T,2,1", "ST,S,T,2"));
         }
 
         [Fact]
@@ -92,15 +108,20 @@ namespace Shortest_path
         public void DijkstraFinderKortesteRuteUdenomFyldteKanter()
         {
             Vertex s = new Vertex('S'), a = new Vertex('A'), b = new Vertex('B'), t = new Vertex('T');
-            List<Edge> edges = new List<Edge> { new Edge(s, t, 1, 10), new Edge(s, a, 1, 1), new Edge(a, t, 1, 2),
-                new Edge(s, b, 1, 0), new Edge(b, t, 1, 0) };
-            edges[3].flow = 1;
+            List<Edge> edges = new List<Edge> { new Edge(s, t, 1, 10), new Edge(s, a, 1, 1), new Edge(a, t, 1, 0),
+                new Edge(a, t, 1, 2), new Edge(s, b, 1, 0), new Edge(b, t, 1, 0) };
+            edges[2].flow = 1;
+            edges[4].flow = 1;
             Path path = new Path();
+            List<Vertex> vertices = new List<Vertex> { s, a, b, t };
 
-            int længde = new Behandler().Dijkstra(s, t, edges, new List<Vertex> { s, a, b, t }, path);
+            int længde = new Behandler().Dijkstra(s, t, edges, vertices, path);
 
             Assert.Equal(3, længde);
             Assert.Equal("Path = (S,A,T)", path.ToString());
+            Assert.Equal(1, path.Kapacitet);
+            // B kan ikke nås, så den får den største afstand blandt dem der kan.
+            Assert.Equal(3, new Behandler().Dijkstra(s, b, edges, vertices, path));
         }
     }
 }
