@@ -32,14 +32,14 @@ namespace Shortest_path
                 file.WriteLine("Vi vil have " + start.e + " enheder flow igennem.");
 
                 //Laver en ny edge liste sammensat af edges og kanter med modsatrettet pil.
-                List<Edge> grapf = new List<Edge>();
+                List<Edge> graf = new List<Edge>();
                 foreach (Edge x in edges)
                 {
-                    grapf.Add(x);
+                    graf.Add(x);
                     //Ny edge med modsat rettet pil og vægt.
-                    grapf.Add(new Edge(x.slut , x.start, x.flow, -x.startvægt));
+                    graf.Add(new Edge(x.slut , x.start, x.flow, -x.startvægt));
                     //Den modsatrettede kants reducerede vægt er minus kantens
-                    grapf.Last().vægt = -x.vægt;
+                    graf.Last().vægt = -x.vægt;
                 }
 
                 Path path = new Path();
@@ -56,7 +56,7 @@ namespace Shortest_path
                     {
                         // Dijkstra is run once per node to get that node's distance. A node that
                         // cannot be reached gets the largest distance of the nodes that can.
-                        x.pi = x.pi - Dijkstra(start, x, grapf, vertices, path);
+                        x.pi = x.pi - Dijkstra(start, x, graf, vertices, path);
                         Console.Write("Pi(" + x.navn + ") = " + x.pi + "; ");
                         file.WriteLine("Pi(" + x.navn + ") = " + x.pi);
                     }
@@ -64,7 +64,7 @@ namespace Shortest_path
                     file.WriteLine("\n");
 
                     //Kører opdateringen af vægt på alle edges. (flowet bliver også sendt med, som en variable i Edge-klassen, som forklares i Edge)
-                    foreach (Edge x in grapf)
+                    foreach (Edge x in graf)
                     {
 
                         // This is the reduced cost c - pi(u) + pi(v). For example, a cost of 4
@@ -80,7 +80,7 @@ namespace Shortest_path
 
                     Console.WriteLine("\n\n");
                     //kører dijkstra som normalt for at finde stien fra start til slut
-                    Dijkstra(start, slut, grapf, vertices, path);
+                    Dijkstra(start, slut, graf, vertices, path);
 
                     //Sender den mulige kapacitet igennem stien, dog højst det der mangler
                     iteration = Math.Min(path.Kapacitet, start.e);
@@ -90,14 +90,14 @@ namespace Shortest_path
                         if (edges.Contains(l))
                         {
                             l.flow = l.flow + iteration;
-                            // The arc's own reverse arc stands right after it in grapf.
-                            grapf[grapf.IndexOf(l) + 1].kapacitet += iteration;
+                            // The arc's own reverse arc stands right after it in graf.
+                            graf[graf.IndexOf(l) + 1].kapacitet += iteration;
                         }
                         //Ellers trækkes der fra kantens kapacitet og fra den modsatrettede kants flow
                         else
                         {
                             l.kapacitet = l.kapacitet - iteration;
-                            grapf[grapf.IndexOf(l) - 1].flow -= iteration;
+                            graf[graf.IndexOf(l) - 1].flow -= iteration;
                         }
                     }
 
