@@ -206,25 +206,25 @@ namespace Shortest_path
             x.start == start).Select(x => x.tjekflow).Sum() != 0)
             {
                 //Laver en variable i Path klassen som holder på listen med edges den har fulgt.
-                Path patik = new Path();
+                Path path = new Path();
                 List<Vertex> S = new List<Vertex>();
                 S.Add(start);
 
                 //Kører indtil den finder slutten, eller et punkt uden mere flow ud (slutningen af en anden forespørgsel)
                 while (!S.Contains(slut) && edges.Any(x => x.tjekflow != 0 && x.start == S.Last()))
                 {
-                    //Tilføjer kanten med større flow end 0 og hvis sidste punkt i listen er dens start til patiks liste
-                    patik.Kanter.Add(edges.Where(x => x.tjekflow != 0 && x.start == S.Last()).First());
+                    //Tilføjer kanten med større flow end 0 og hvis sidste punkt i listen er dens start til pathens liste
+                    path.Kanter.Add(edges.Where(x => x.tjekflow != 0 && x.start == S.Last()).First());
                     //Tilføjer slutpunktet af den første kant med flow, hvis start er sidste punkt
                     S.Add(edges.Where(x => x.tjekflow != 0 && x.start == S.Last()).Select(x => x.slut).First());
                 } 
-                pathe.Add(patik);
-                Console.WriteLine(patik.ToString());
+                pathe.Add(path);
+                Console.WriteLine(path.ToString());
 
-                //Finder den laveste flow i patik og trækker den fra alle edges i patik.
-                int i = patik.Kanter.Min(x => x.tjekflow);
-                patik.Flow = i;
-                foreach(Edge x in patik.Kanter)
+                //Finder den laveste flow i path og trækker den fra alle edges i path.
+                int i = path.Kanter.Min(x => x.tjekflow);
+                path.Flow = i;
+                foreach(Edge x in path.Kanter)
                 {
                     x.tjekflow -= i;
                 }
