@@ -43,7 +43,7 @@ namespace Shortest_path
                 }
 
                 Path path = new Path();
-                int iteration = 0;
+                int mængde = 0;
                 int løkke = 1;
 
                 //Kører løkken så længe der stadig skal sendes mere flow til slutningen.
@@ -83,29 +83,29 @@ namespace Shortest_path
                     Dijkstra(start, slut, graf, vertices, path);
 
                     //Sender den mulige kapacitet igennem stien, dog højst det der mangler
-                    iteration = Math.Min(path.Kapacitet, start.e);
+                    mængde = Math.Min(path.Kapacitet, start.e);
                     foreach (Edge l in path.Kanter)
                     {
                         //Hvis den originale edges indeholder kanten, lægges flowet til kanten og kapaciteten til den modsatrettede kant
                         if (edges.Contains(l))
                         {
-                            l.flow = l.flow + iteration;
+                            l.flow = l.flow + mængde;
                             // The arc's own reverse arc stands right after it in graf.
-                            graf[graf.IndexOf(l) + 1].kapacitet += iteration;
+                            graf[graf.IndexOf(l) + 1].kapacitet += mængde;
                         }
                         //Ellers trækkes der fra kantens kapacitet og fra den modsatrettede kants flow
                         else
                         {
-                            l.kapacitet = l.kapacitet - iteration;
-                            graf[graf.IndexOf(l) - 1].flow -= iteration;
+                            l.kapacitet = l.kapacitet - mængde;
+                            graf[graf.IndexOf(l) - 1].flow -= mængde;
                         }
                     }
 
-                    file.WriteLine("Sender " + iteration + " enheder flow gennem " + path.ToString() + ".");
+                    file.WriteLine("Sender " + mængde + " enheder flow gennem " + path.ToString() + ".");
 
                     //Trækker fra på start og slutte e værdien som er i forhold til kilden og udløbets kapacitet
-                    start.e -= iteration;
-                    slut.e += iteration;
+                    start.e -= mængde;
+                    slut.e += mængde;
 
                     løkke += 1;
                 }
