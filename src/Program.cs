@@ -43,8 +43,8 @@ namespace Shortest_path
                     Vertex start = vertices.Where(x => x.navn == words[1].ToCharArray()[0]).First();
                     Vertex slut = vertices.Where(x => x.navn == words[2].ToCharArray()[0]).First();
 
-                    // The fourth field is the capacity and the fifth is the cost, which is the
-                    // reverse of the order in the Edge constructor's name.
+                    // The fourth field is the capacity and the fifth is the cost, the same order
+                    // as the Edge constructor's parameters.
                     edges.Add(new Edge(start, slut, int.Parse(words[3]), int.Parse(words[4])));
                 }
                 if (words[0].Equals("ST"))
