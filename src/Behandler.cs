@@ -19,8 +19,6 @@ namespace Shortest_path
             {
                 //Pi-værdierne beholdes fra tidligere forespørgsler (0 ved den første), så de passer til kanternes vægte
                 file.WriteLine("Pi-værdierne fra tidligere forespørgsler beholdes:");
-                // Only e is reset to 0. pi is kept, because the arcs' working costs are the reduced
-                // costs for those potentials.
                 foreach (Vertex x in vertices)
                 {
                     x.e = 0;
